@@ -1,0 +1,54 @@
+using UnityEngine;
+
+public class NPCTrigger : MonoBehaviour
+{
+    public Dialogue dialogue;
+    public Canvas _standartui;
+
+    bool inRange = false;
+    bool engaged = false;
+
+    bool statusSet = false;
+    
+        public void TriggerDialogue()
+        {
+            FindObjectOfType<DialogueManager>().StartDialogue(dialogue);
+            if (!statusSet)
+            {
+                Progress.addStatus();
+                _standartui.GetComponent<Canvas>().enabled = true;
+                statusSet = true;
+            }
+            
+            engaged = true;
+
+        }
+
+
+        private void OnTriggerEnter(Collider other)
+        {
+            inRange = true;
+
+        }
+
+        private void OnTriggerExit(Collider other)
+        {
+            inRange = false;
+            engaged = false;
+
+        }
+
+        public void Update()
+        { 
+            if (Input.GetKeyDown(KeyCode.F) && inRange == true && engaged == false)
+            {
+                TriggerDialogue();
+
+            }
+
+            if (Input.GetKeyDown(KeyCode.F) && inRange == true && engaged == true)
+            {
+                FindObjectOfType<DialogueManager>().GetComponent<DialogueManager>().DisplayNexSentence();
+            }
+        }
+}
