@@ -9,7 +9,7 @@ public class LoadingScene2Script : MonoBehaviour
     {
         if(player.GetComponent<Flags>().bookCollected && player.GetComponent<Flags>().wandCollected)
         {
-            SceneManager.LoadScene("Level 2 forest");
+            SceneManager.LoadScene("level 2 forest");
         }
 
     }

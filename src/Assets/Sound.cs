@@ -1,0 +1,16 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Sound
+{
+    public string name;
+
+    public AudioClip clip;
+
+    public float volume;
+    public float pitch;
+
+    public bool loop;
+
+    public AudioSource source;
+}
