@@ -46,7 +46,7 @@ public class NPCTrigger : MonoBehaviour
 
             }
 
-            if (Input.GetKeyDown(KeyCode.F) && inRange == true && engaged == true)
+            else if (Input.GetKeyDown(KeyCode.F) && inRange == true && engaged == true)
             {
                 FindObjectOfType<DialogueManager>().GetComponent<DialogueManager>().DisplayNexSentence();
             }

@@ -39,7 +39,7 @@ public class CorwMushroomTrigger : MonoBehaviour
 
         }
 
-        if (Input.GetKeyDown(KeyCode.F) && inRange3 && engaged == true)
+        else if (Input.GetKeyDown(KeyCode.F) && inRange3 && engaged == true)
         {
             FindObjectOfType<DialogueManager>().GetComponent<DialogueManager>().DisplayNexSentence();
         }

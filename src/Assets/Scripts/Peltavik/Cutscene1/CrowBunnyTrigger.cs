@@ -39,7 +39,7 @@ public class CrowBunnyTrigger : MonoBehaviour
 
         }
 
-        if (Input.GetKeyDown(KeyCode.F) && inRange4 && engaged == true)
+        else if (Input.GetKeyDown(KeyCode.F) && inRange4 && engaged == true)
         {
             FindObjectOfType<DialogueManager>().GetComponent<DialogueManager>().DisplayNexSentence();
         }

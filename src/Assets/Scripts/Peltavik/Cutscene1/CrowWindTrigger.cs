@@ -38,7 +38,7 @@ public class CrowWindTrigger : MonoBehaviour
 
         }
 
-        if (Input.GetKeyDown(KeyCode.F) && inRange2 && engaged == true)
+        else if (Input.GetKeyDown(KeyCode.F) && inRange2 && engaged == true)
         {
             FindObjectOfType<DialogueManager>().GetComponent<DialogueManager>().DisplayNexSentence();
         }
