@@ -50,7 +50,7 @@ public class MatschColliderScript : MonoBehaviour
             Debug.Log("Orb rabbit is NULL");
         }
 
-        _orbParent = _orbRabbit.GetComponentInParent<Transform>();
+        _orbParent = _orbRabbit != null ? _orbRabbit.GetComponentInParent<Transform>() : null;
     }
 
     void Update()
@@ -79,7 +79,7 @@ public class MatschColliderScript : MonoBehaviour
         if (other.CompareTag("Rabbit") && isWet)
         {
             Debug.Log("Fine until now");
-            Debug.Log("Should die position orb: "+_orbParent.position.ToString());
+            Debug.Log("Should die position orb: "+(_orbParent != null ? _orbParent.position.ToString() : "none"));
 
             rabbit.GetComponent<NavMeshAgent>().speed = 0;
             rabbit.GetComponent<Animator>().SetBool(IsMoving, false);

@@ -152,6 +152,16 @@ public class ForestTests : World
         Frames(1);
         Assert.False(mud.isWet);
         Assert.Equal(dry, mud.GetComponent<MeshRenderer>().material);
+
+        // The orb is gone now: mud that starts without one still stops the rabbit.
+        rabbit.GetComponent<NavMeshAgent>().speed = 3.5f;
+        MatschColliderScript bare = Make<MatschColliderScript>("Matsch");
+        bare.gameObject.AddComponent<MeshRenderer>();
+        bare.matsch = bare.gameObject;
+        Frames(1);
+        Enter(bare, water);
+        Enter(bare, rabbit.GetComponent<Collider>());
+        Assert.Equal(0, rabbit.GetComponent<NavMeshAgent>().speed);
     }
 
     static List<GameObject> Barriers()
