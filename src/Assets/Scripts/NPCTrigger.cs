@@ -16,7 +16,7 @@ public class NPCTrigger : MonoBehaviour
             if (!statusSet)
             {
                 Progress.addStatus();
-                _standartui.GetComponent<Canvas>().enabled = true;
+                _standartui.enabled = true;
                 statusSet = true;
             }
             
@@ -48,7 +48,7 @@ public class NPCTrigger : MonoBehaviour
 
             else if (Input.GetKeyDown(KeyCode.F) && inRange == true && engaged == true)
             {
-                FindObjectOfType<DialogueManager>().GetComponent<DialogueManager>().DisplayNexSentence();
+                FindObjectOfType<DialogueManager>().DisplayNexSentence();
             }
         }
 }

@@ -41,7 +41,7 @@ public class CorwMushroomTrigger : MonoBehaviour
 
         else if (Input.GetKeyDown(KeyCode.F) && inRange3 && engaged == true)
         {
-            FindObjectOfType<DialogueManager>().GetComponent<DialogueManager>().DisplayNexSentence();
+            FindObjectOfType<DialogueManager>().DisplayNexSentence();
         }
     }
 }

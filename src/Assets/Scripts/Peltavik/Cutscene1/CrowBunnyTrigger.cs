@@ -41,7 +41,7 @@ public class CrowBunnyTrigger : MonoBehaviour
 
         else if (Input.GetKeyDown(KeyCode.F) && inRange4 && engaged == true)
         {
-            FindObjectOfType<DialogueManager>().GetComponent<DialogueManager>().DisplayNexSentence();
+            FindObjectOfType<DialogueManager>().DisplayNexSentence();
         }
     }
 }

@@ -40,7 +40,7 @@ public class CrowWindTrigger : MonoBehaviour
 
         else if (Input.GetKeyDown(KeyCode.F) && inRange2 && engaged == true)
         {
-            FindObjectOfType<DialogueManager>().GetComponent<DialogueManager>().DisplayNexSentence();
+            FindObjectOfType<DialogueManager>().DisplayNexSentence();
         }
     }
 }
