@@ -4,7 +4,7 @@ public class CorwMushroomTrigger : MonoBehaviour
 {
     public Dialogue dialogueMushroom;
 
-    bool inRange3 = false;
+    bool inRange = false;
 
     bool engaged = false;
 
@@ -19,13 +19,13 @@ public class CorwMushroomTrigger : MonoBehaviour
 
     private void OnTriggerEnter(Collider other)
     {
-        inRange3 = true;
+        inRange = true;
 
     }
 
     private void OnTriggerExit(Collider other)
     {
-        inRange3 = false;
+        inRange = false;
         engaged = false;
 
     }
@@ -33,13 +33,13 @@ public class CorwMushroomTrigger : MonoBehaviour
 
     public void Update()
     {
-        if (Input.GetKeyDown(KeyCode.F) && inRange3 && engaged == false)
+        if (Input.GetKeyDown(KeyCode.F) && inRange && engaged == false)
         {
             TriggerDialogue();
 
         }
 
-        else if (Input.GetKeyDown(KeyCode.F) && inRange3 && engaged == true)
+        else if (Input.GetKeyDown(KeyCode.F) && inRange && engaged == true)
         {
             FindObjectOfType<DialogueManager>().DisplayNexSentence();
         }

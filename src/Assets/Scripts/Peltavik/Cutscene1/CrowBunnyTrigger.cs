@@ -6,7 +6,7 @@ public class CrowBunnyTrigger : MonoBehaviour
 
     public Dialogue dialogueBunny;
 
-    bool inRange4 = false;
+    bool inRange = false;
 
     bool engaged = false;
 
@@ -20,26 +20,26 @@ public class CrowBunnyTrigger : MonoBehaviour
 
     private void OnTriggerEnter(Collider other)
     {
-        inRange4 = true;
+        inRange = true;
 
     }
 
     private void OnTriggerExit(Collider other)
     {
-        inRange4 = false;
+        inRange = false;
         engaged = false;
 
     }
 
     public void Update()
     {
-        if (Input.GetKeyDown(KeyCode.F) && inRange4 && engaged == false)
+        if (Input.GetKeyDown(KeyCode.F) && inRange && engaged == false)
         {
             TriggerDialogue();
 
         }
 
-        else if (Input.GetKeyDown(KeyCode.F) && inRange4 && engaged == true)
+        else if (Input.GetKeyDown(KeyCode.F) && inRange && engaged == true)
         {
             FindObjectOfType<DialogueManager>().DisplayNexSentence();
         }

@@ -4,7 +4,7 @@ public class CrowWindTrigger : MonoBehaviour
 {
     public Dialogue dialogueWind;
 
-    bool inRange2 = false;
+    bool inRange = false;
 
     bool engaged = false;
 
@@ -19,26 +19,26 @@ public class CrowWindTrigger : MonoBehaviour
 
     private void OnTriggerEnter(Collider other)
     {
-        inRange2 = true;
+        inRange = true;
 
     }
 
     private void OnTriggerExit(Collider other)
     {
-        inRange2 = false;
+        inRange = false;
         engaged = false;
 
     }
 
     public void Update()
     {   
-        if (Input.GetKeyDown(KeyCode.F) && inRange2 && engaged == false)
+        if (Input.GetKeyDown(KeyCode.F) && inRange && engaged == false)
         {
             TriggerDialogue();
 
         }
 
-        else if (Input.GetKeyDown(KeyCode.F) && inRange2 && engaged == true)
+        else if (Input.GetKeyDown(KeyCode.F) && inRange && engaged == true)
         {
             FindObjectOfType<DialogueManager>().DisplayNexSentence();
         }
