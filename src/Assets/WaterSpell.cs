@@ -7,12 +7,12 @@ public class WaterSpell : MonoBehaviour
 
     public UnityEngine.UI.Image UI;
     private int count = 0;
-    private MeshRenderer material;
+    private MeshRenderer meshRenderer;
     private BoxCollider collider;
     // Start is called before the first frame update
     void Start()
     {
-        material = GetComponent<MeshRenderer>();
+        meshRenderer = GetComponent<MeshRenderer>();
         collider = GetComponent<BoxCollider>();
     }
 
@@ -21,7 +21,7 @@ public class WaterSpell : MonoBehaviour
     {
         if (Input.GetKeyDown(KeyCode.E) && !WindSpell.windSpellIsActive)
         {
-            material.enabled = true;
+            meshRenderer.enabled = true;
             collider.enabled = true;
             WaterSpellIsActive = true;
             UI.color = Color.grey;
@@ -36,7 +36,7 @@ public class WaterSpell : MonoBehaviour
             count++;
             if(count>=60*duration)
             {
-                material.enabled = false;
+                meshRenderer.enabled = false;
                 collider.enabled = false;
                 WaterSpellIsActive = false;
                 UI.color = Color.white;

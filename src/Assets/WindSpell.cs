@@ -7,12 +7,12 @@ public class WindSpell : MonoBehaviour
 
     public UnityEngine.UI.Image UI;
     private int count = 0;
-    private MeshRenderer material;
+    private MeshRenderer meshRenderer;
     private BoxCollider collider;
     // Start is called before the first frame update
     void Start()
     {
-        material = GetComponent<MeshRenderer>();
+        meshRenderer = GetComponent<MeshRenderer>();
         collider = GetComponent<BoxCollider>();
     }
 
@@ -21,7 +21,7 @@ public class WindSpell : MonoBehaviour
     {
         if (Input.GetKeyDown(KeyCode.Q) && !WaterSpell.WaterSpellIsActive)
         {
-            material.enabled = true;
+            meshRenderer.enabled = true;
             collider.enabled = true;
             windSpellIsActive = true;
             UI.color = Color.grey;
@@ -35,7 +35,7 @@ public class WindSpell : MonoBehaviour
             count++;
             if (count >= 60 * duration)
             {
-                material.enabled = false;
+                meshRenderer.enabled = false;
                 collider.enabled = false;
                 windSpellIsActive = false;
                 UI.color = Color.white;
